@@ -57,7 +57,7 @@ public class Settings : MonoBehaviour {
         TurnWeldelinCompanyMsgOnButton.gameObject.SetActive(false);
         TurnWeldelinCompanyMsgOffButton.gameObject.SetActive(false);
         
-        if (Game.Instance.ShowWeldelinCompanyMsgs == true) {
+        if (Game.Instance.ShowMeldeNexMsgs == true) {
             
             TurnWeldelinCompanyMsgOffButton.gameObject.SetActive(true);
             
@@ -144,6 +144,8 @@ public class Settings : MonoBehaviour {
 
         App.Instance.ToggleLeaderboards();
 
+        ToggleLeaderboardsOnOffButton();
+
     }
 
     public void TurnWeldelinCompanyMsgOnOffButtonPressed()
@@ -151,7 +153,7 @@ public class Settings : MonoBehaviour {
 
         SoundManager.Instance.PlayRandomCubeSound();
 
-        Game.Instance.ToggleShowWeldelinCompanyMsgs();
+        Game.Instance.ToggleShowMeldeNexMsgs();
 
         ToggleTurnWeldelinCompanyMsgOnOffButton();
 

@@ -64,7 +64,7 @@ public class Splash : MonoBehaviour {
         CopyrightNotice.gameObject.SetActive(true);
         CopyrightSign.gameObject.SetActive(true);
         yield return new WaitForSeconds(TURN_ON_INTERVAL);
-        if (Game.Instance.ShowWeldelinCompanyMsgs) {
+        if (Game.Instance.ShowMeldeNexMsgs) {
             MsgBox.gameObject.SetActive(true);
         }
         UI.Instance.ScreenButtonsActive = true;
