@@ -8,8 +8,21 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string objectName;
 		internal bool destroyed;
+
+		// A component's name is its object's
+		public string name {
+			get { return this is Component component ? component.gameObject.name : objectName; }
+			set {
+				if (this is Component component) {
+					component.gameObject.name = value;
+				}
+				else {
+					objectName = value;
+				}
+			}
+		}
 
 		// A copy of the object, its children and components; references into the copied tree point at the copy
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
