@@ -132,7 +132,7 @@ public class Host
 		Frame ();
 	}
 
-	static IEnumerable<T> Active<T> () where T : Component
+	public static IEnumerable<T> Active<T> () where T : Component
 	{
 		return Engine.RootObjects.SelectMany (root => root.Tree ())
 			.Where (gameObject => gameObject.activeInHierarchy)

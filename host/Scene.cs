@@ -7,6 +7,7 @@ using UnityEngine.UI;
 public static class Scene
 {
 	public const float CAMERA_DISTANCE = 16f;
+	const float CAMERA_TILT = 30f;
 	const float MUSIC_LENGTH = 30f;
 	const string LIKE_URL = "https://www.facebook.com/";
 	const string FOLLOW_URL = "https://twitter.com/";
@@ -243,11 +244,12 @@ public static class Scene
 		return cube;
 	}
 
-	// A pivot at the block's centre carries its camera, set back to show the whole block
+	// A pivot at the block's centre carries its camera, set back and above to show the whole block
 	static Camera CameraOn (Transform pivot, float fieldOfView, Rect rect)
 	{
 		var camera = Add<Camera> ("Camera", pivot);
-		camera.transform.localPosition = new Vector3 (0f, 0f, -CAMERA_DISTANCE);
+		camera.transform.localRotation = Quaternion.Euler (CAMERA_TILT, 0f, 0f);
+		camera.transform.localPosition = camera.transform.localRotation * new Vector3 (0f, 0f, -CAMERA_DISTANCE);
 		camera.fieldOfView = fieldOfView;
 		camera.rect = rect;
 		return camera;
