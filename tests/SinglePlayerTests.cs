@@ -164,6 +164,7 @@ public class SinglePlayerTests
 		play.Wait (60f);
 		Assert.NotNull (play.Shown ("NewRecordScore/TweetButton"));
 		Assert.Equal ("218", play.Text ("RecordClearedCubesVal"));
+		Assert.Null (play.Shown ("SinglePlayer/CurrentScoreVal"));
 		Assert.Equal (218, PlayerPrefs.GetInt ("RecordOneMinuteModeClearedCubes"));
 		Assert.Contains ("OnSubmit Leaderboard Completed for id RoseistryClearedCubes1Minute", play.Text ("DebugText"));
 	}
