@@ -61,10 +61,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-
-		public Transform transform {
-			get { return collider.transform; }
-		}
 	}
 
 	// A 1x1x1 box round its object's position
