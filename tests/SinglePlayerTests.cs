@@ -45,6 +45,10 @@ public class SinglePlayerTests
 		Assert.Equal (Game.NUM_SPAWNED_CUBES - 2, Game.Instance.Player1NumCubesLeft);
 		Assert.Equal ("10", play.Text ("SinglePlayer/CurrentScoreVal"));
 		Assert.DoesNotContain (play.Visible (Play.FirstCamera), cube => cube.Cube == pair [0].Cube);
+		play.Host.Drag (100f, 700f, 300f, 700f);
+		Assert.NotEqual (Quaternion.identity, FirstCamera.Instance.transform.localRotation);
+		play.Press ("ResetCameraButton");
+		Assert.Equal (Quaternion.identity, FirstCamera.Instance.transform.localRotation);
 	}
 
 	[Fact]
