@@ -188,16 +188,23 @@ public class SinglePlayerTests
 		Assert.StartsWith ("09:5", play.Text ("TimeRemainingVal"));
 		play.Wait (600f);
 		Assert.NotNull (play.Shown ("TimedModeOver/TweetButton"));
+		play.Press ("SinglePlayer/PauseButton");
+		Assert.Null (play.Shown ("Pause/RestartButton"));
 		play.Press ("TimedModeOver/TweetButton");
 		Assert.Contains ("I%20cleared%200%20cubes%20in%20ten%20minutes!", play.Output);
 	}
 
 	[Fact]
-	public void Pause_stops_time_Settings_goes_back_to_it_Resume_goes_on_and_Restart_brings_the_same_cubes_back ()
+	public void Pause_stops_time_Settings_goes_back_to_it_Resume_goes_on_and_Restart_brings_the_same_cubes_back_under_Controls_too ()
 	{
 		using var play = new Play ();
 		play.ToSplash ();
-		play.StartMode ("SinglePlayerButton", "PuzzleModeButton");
+		play.Press ("PlayButton", "SinglePlayerButton", "PuzzleModeButton");
+		play.Wait (4f);
+		play.Press ("PauseButton", "RestartButton");
+		play.Wait (1f);
+		Assert.Equal (0f, Game.Instance.PlaytimeTimer);
+		play.Press ("Controls/PlayButton");
 		play.MatchPair (Play.FirstCamera);
 		play.Press ("PauseButton");
 		string time = play.Text ("CurrentPlayTimeVal");

@@ -24,7 +24,12 @@ public class TwoPlayerTests
 		Assert.Equal (0, Game.Instance.Player1NumCubesLeft);
 		Assert.NotNull (play.Shown ("NewRecordTimeAndScore/NextButton"));
 		Assert.Equal (Game.Instance.CurrentScore, PlayerPrefs.GetFloat ("RecordCoOpPuzzleModeScore"));
-		Assert.Equal (Game.Instance.PlaytimeTimer, PlayerPrefs.GetFloat ("RecordCoOpPlayTime"));
+		string recordTime = play.Text ("CoOp/RecordPlayTimeVal");
+		play.Host.Execute ("quit");
+		using var restarted = new Play (keepPrefs: true);
+		restarted.ToSplash ();
+		restarted.StartMode ("CoOpPuzzleModeButton");
+		Assert.Equal (recordTime, restarted.Text ("CoOp/RecordPlayTimeVal"));
 	}
 
 	[Fact]
@@ -38,6 +43,11 @@ public class TwoPlayerTests
 		play.Tap (cube);
 		Assert.Equal (cube.Cube.CubeNum, Game.Instance.Player2FirstSelectedCubeNum);
 		Assert.Equal (0, Game.Instance.Player1NumSelectedCubes);
+		play.Press ("CoOp/PauseButton", "Pause/StopButton");
+		play.Wait (1.5f);
+		play.StartMode ("CoOpPuzzleModeButton");
+		Assert.True (play.MatchPair (Play.SecondCamera));
+		Assert.Equal ("10", play.Text ("CoOp/CurrentScoreVal"));
 	}
 
 	[Fact]

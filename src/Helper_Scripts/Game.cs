@@ -371,6 +371,7 @@ public class Game : MonoBehaviour
 		Player2SecondSelectedCubeNum= -1;
 		NumClearedCubes				= 0;
 		Player1NumSelectedCubes		= 0;
+		Player2NumSelectedCubes		= 0;
 		CubeToBeTestedSlot			= NUM_CUBE_PUZZLE_MODE_INITIAL_SPAWN_SLOT;
 		GameEndNextPopTime			= 0.0f;
 		CurrentRotAmtX				= 0.0f;
@@ -1214,7 +1215,7 @@ public class Game : MonoBehaviour
 	public void RecordRecordCoOpPuzzleModePlayTime()
 	{
 		MetaGameSystem.Instance.Records.RecordCoOpPuzzleModePlayTime	= PlaytimeTimer;
-		PlayerPrefs.SetFloat( "RecordCoOpPlayTime", MetaGameSystem.Instance.Records.RecordCoOpPuzzleModePlayTime );
+		PlayerPrefs.SetFloat( "RecordCoOpPuzzleModePlayTime", MetaGameSystem.Instance.Records.RecordCoOpPuzzleModePlayTime );
 		UI.Instance.HUD.CoOp.RecordPlayTimeVal.text	= ReturnFormattedTimePlayed( MetaGameSystem.Instance.Records.RecordCoOpPuzzleModePlayTime );
 	}
 

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public static class PlayerPrefs
 	{
-		static string filePath = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.ApplicationData), "unity3d", "Weldelin", "Roseistry", "Roseistry.prefs");
+		static string filePath = Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity3d", "Weldelin", "Roseistry", "Roseistry.prefs");
 		static Dictionary<string, object> values;
 
 		// Not Unity API: where the prefs are kept; tests point it elsewhere. Setting it reads that file afresh

@@ -254,6 +254,5 @@ public class GameMode : MonoBehaviour
 			SecondCamera.Instance.Reset ();
 		}
 		UI.Instance.HUDActiveScreensInactive ();
-		GameState = Game.GameState.Play;
 	}
 }

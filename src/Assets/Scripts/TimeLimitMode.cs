@@ -140,6 +140,9 @@ public class TimeLimitMode : GameMode
         {
             GameState = Game.GameState.Over;
 
+            // Deactivate buttons & controls
+            UI.Instance.HUDButtonsActive = false;
+
             Game.Instance.GameEndNextPopTime = Game.Instance.Timer + 1f;
 
             // Check if we got a record and record it
