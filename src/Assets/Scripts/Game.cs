@@ -86,7 +86,7 @@ public class Game : MonoBehaviour
 	public bool ShowTutorial;
 	public bool TutorialWasShown;
 	public bool ShowTimers;
-	public bool ShowMeldeNexMsgs;
+	public bool ShowWeldelinCompanyMsgs;
 	public bool ShowSkybox;
 
 	/// <summary>
@@ -299,13 +299,13 @@ public class Game : MonoBehaviour
 		else
 			ShowTimers = false;
 		
-		// Meldenex Msgs On Or Off
+		// Weldelin Company Msgs On Or Off
 		if( !PlayerPrefs.HasKey( "ShowMeldeNexMsgs" ) )
 			PlayerPrefs.SetInt( "ShowMeldeNexMsgs", 1 );
 		if( PlayerPrefs.GetInt( "ShowMeldeNexMsgs" ) == 1 )
-			ShowMeldeNexMsgs = true;
+			ShowWeldelinCompanyMsgs = true;
 		else
-			ShowMeldeNexMsgs = false;
+			ShowWeldelinCompanyMsgs = false;
 		
 		// Skybox On Or Off
 		if( !PlayerPrefs.HasKey( "ShowSkybox" ) )
@@ -959,7 +959,7 @@ public class Game : MonoBehaviour
 	/// 
 	/// Save memory
 	/// </summary>
-	public void DeleteSpawedCubes()
+	public void DeleteSpawnedCubes()
 	{
 		// Delete All Cubes
 		for( int i = 0; i < NUM_SPAWNED_CUBES; i++ )
@@ -1100,20 +1100,20 @@ public class Game : MonoBehaviour
 	}
 
 	/// <summary>
-	/// - Toggle Show Meldenex Plugs -
+	/// - Toggle Show Weldelin Company Msgs -
 	/// </summary>
-	public void ToggleShowMeldeNexMsgs()
+	public void ToggleShowWeldelinCompanyMsgs()
 	{
 		// On To Off
-		if( ShowMeldeNexMsgs )
+		if( ShowWeldelinCompanyMsgs )
 		{
-			ShowMeldeNexMsgs	= false;
+			ShowWeldelinCompanyMsgs	= false;
 			PlayerPrefs.SetInt( "ShowMeldeNexMsgs", 0 );
 		}
 		// Off To On
-		else if( !ShowMeldeNexMsgs )
+		else if( !ShowWeldelinCompanyMsgs )
 		{
-			ShowMeldeNexMsgs	= true;
+			ShowWeldelinCompanyMsgs	= true;
 			PlayerPrefs.SetInt( "ShowMeldeNexMsgs", 1 );
 		}
 	}

@@ -57,7 +57,7 @@ public class Settings : MonoBehaviour {
         TurnWeldelinCompanyMsgOnButton.gameObject.SetActive(false);
         TurnWeldelinCompanyMsgOffButton.gameObject.SetActive(false);
         
-        if (Game.Instance.ShowMeldeNexMsgs == true) {
+        if (Game.Instance.ShowWeldelinCompanyMsgs == true) {
             
             TurnWeldelinCompanyMsgOffButton.gameObject.SetActive(true);
             
@@ -153,7 +153,7 @@ public class Settings : MonoBehaviour {
 
         SoundManager.Instance.PlayRandomCubeSound();
 
-        Game.Instance.ToggleShowMeldeNexMsgs();
+        Game.Instance.ToggleShowWeldelinCompanyMsgs();
 
         ToggleTurnWeldelinCompanyMsgOnOffButton();
 

@@ -65,7 +65,7 @@ public class Splash : MonoBehaviour {
         CopyrightNotice.gameObject.SetActive(true);
         CopyrightSign.gameObject.SetActive(true);
         yield return new WaitForSeconds(TURN_ON_INTERVAL);
-        if (Game.Instance.ShowMeldeNexMsgs) {
+        if (Game.Instance.ShowWeldelinCompanyMsgs) {
             MsgBox.gameObject.SetActive(true);
         }
         UI.Instance.ScreenButtonsActive = true;

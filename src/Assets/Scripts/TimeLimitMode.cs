@@ -122,7 +122,7 @@ public class TimeLimitMode : GameMode
         if (Game.Instance.Player1NumCubesLeft < 1)
         {
             // Turn everything off
-            Game.Instance.DeleteSpawedCubes();
+            Game.Instance.DeleteSpawnedCubes();
 
             // Go into setup state like we are beginning a new game
             GameState = Game.GameState.MidgameSetup;
