@@ -40,7 +40,7 @@ public class CoOpPuzzleMode : GameMode
 		if (!Game.Instance.ShowSkybox) {
 			RenderSettings.skybox = null;
 		}
-		FirstCamera.Instance.Camera.fieldOfView = 53f;
+		FirstCamera.Instance.Camera.fieldOfView = Game.CAMERA_MULTI_PLAYER_FOV;
 		FirstCamera.Instance.Camera.rect = new Rect (0f, 0f, 0.5f, 1f);
 		Cameras.Instance.SecondCamera.gameObject.SetActive (true);
 		SoundManager.Instance.PlayBgMusicRandom ();
@@ -76,7 +76,7 @@ public class CoOpPuzzleMode : GameMode
 		if (Game.Instance.Player1NumCubesLeft <= 0) {///////GAME END
 			GameState = Game.GameState.Over;
 			UI.Instance.HUDButtonsActive = false;
-			Game.Instance.GameEndNextPopTime = Game.Instance.Timer + 1f;
+			Game.Instance.GameEndNextPopTime = Game.Instance.Timer + Game.WON_GAME_FIRST_POP_TIME;
 			Game.Instance.NewRecordTimeAchieved = false;
 			Game.Instance.NewRecordScoreAchieved = false;
 			if (MetaGameSystem.Instance.Records.RecordCoOpPuzzleModePlayTime < 0f

@@ -40,7 +40,7 @@ public class CubeAttackMode : GameMode
 		}
 		SoundManager.Instance.PlayBgMusicRandom ();
 		cubeAttackModeCubeSpawnTimer = 0f;
-		cubeAttackModeCurrentCubeSpawnTime = 4f;
+		cubeAttackModeCurrentCubeSpawnTime = Game.CUBE_ATTACK_MODE_CUBE_SPAWN_TIME_MIN;
 		cubeAttackModeNumPairsToSpawn = 1;
 		GameState = Game.GameState.Setup;
 		UI.Instance.ShowPuzzleAndCubeAttackModeUI_SinglePlayer ();
@@ -66,7 +66,7 @@ public class CubeAttackMode : GameMode
 		};
 		Game.Instance.TestableSlotsList = new ArrayList ();
 		
-		Game.Instance.AlreadyUsedSlotsTrackingArray = new bool[216];
+		Game.Instance.AlreadyUsedSlotsTrackingArray = new bool[Game.NUM_SPAWNED_CUBES];
 		Game.Instance.AlreadyUsedSlotsTrackingArray [Game.Instance.CubeToBeTestedSlot] = true;
 		
 		for (int i = 0; i < 8; i++) {
@@ -83,9 +83,9 @@ public class CubeAttackMode : GameMode
 			Game.Instance.SpawnCube (Game.Instance.SpawnedCubeType, 0f, true);
 			Game.Instance.CubeTypeNumRepeated++;
 			Game.Instance.ProcessAddingToTestableSlots (Game.Instance.CubeToBeTestedSlot);
-			Game.Instance.RandInt = Random.Range (0, 54);
+			Game.Instance.RandInt = Random.Range (0, Game.NUM_BASE_CUBES);
 			SoundManager.Instance.PlayCubeSound (Game.Instance.RandInt);
-			yield return new WaitForSeconds (0.005f);
+			yield return new WaitForSeconds (Game.GAME_SETUP_CUBE_APPEARANCE_GAP_TIME);
 		}
 		ShowControlsOrStartPlay ();
 		yield break;
@@ -98,7 +98,7 @@ public class CubeAttackMode : GameMode
 		Game.Instance.ProcessMultiplier_SinglePlayer ();
 		ProcessSinglePlayerTwoCubesSelected ();
 		UI.Instance.HUD.SinglePlayer.CurrentPlayTimeVal.text = Game.Instance.ReturnFormattedTimePlayed (Game.Instance.PlaytimeTimer);
-		if (Game.Instance.Player1NumCubesLeft < 216) {
+		if (Game.Instance.Player1NumCubesLeft < Game.NUM_SPAWNED_CUBES) {
 			//Randomly, after cubeAttackModeCurrentCubeSpawnTime has passed...
 			//...or all cubes have been cleared...
 			cubeAttackModeCubeSpawnTimer += Time.deltaTime;
@@ -114,22 +114,22 @@ public class CubeAttackMode : GameMode
 				//of 24, 48, or 72 cubes...
 				//This interval ranges from 4 seconds at the beginning (theoritically...it never really starts at 4)...
 				//to a maximum of 24
-				if (Game.Instance.PlaytimeTimer > 1800f) {
-					cubeAttackModeCurrentCubeSpawnTime = 24f;
+				if (Game.Instance.PlaytimeTimer > Game.CUBE_ATTACK_MODE_CUBE_SPAWN_TIME_MAX_TIME) {
+					cubeAttackModeCurrentCubeSpawnTime = Game.CUBE_ATTACK_MODE_CUBE_SPAWN_TIME_MAX;
 				}
 				else {
-					cubeAttackModeCurrentCubeSpawnTime = 4f + Game.Instance.PlaytimeTimer / 1800 * (24f - 4f);
+					cubeAttackModeCurrentCubeSpawnTime = Game.CUBE_ATTACK_MODE_CUBE_SPAWN_TIME_MIN + Game.Instance.PlaytimeTimer / Game.CUBE_ATTACK_MODE_CUBE_SPAWN_TIME_MAX_TIME * Game.CUBE_ATTACK_MODE_CUBE_SPAWN_TIME_RANGE;
 				}
 				cubeAttackModeNumPairsToSpawn = (int)cubeAttackModeCurrentCubeSpawnTime;
 				for (int i = 0; i < cubeAttackModeNumPairsToSpawn; i++) {
-					if (Game.Instance.Player1NumCubesLeft < 216) {
+					if (Game.Instance.Player1NumCubesLeft < Game.NUM_SPAWNED_CUBES) {
 						Game.Instance.SpawnCubes (true);
 					}
 				}
 				cubeAttackModeCubeSpawnTimer = 0f;//...then reset the timer.
 			}
 		}
-		if (Game.Instance.Player1NumCubesLeft >= 216) {//If this condition isn't made, game ends as soon as cubes are cleared
+		if (Game.Instance.Player1NumCubesLeft >= Game.NUM_SPAWNED_CUBES) {//If this condition isn't made, game ends as soon as cubes are cleared
 			GameState = Game.GameState.Over;
 			UI.Instance.HUDButtonsActive = false;
 			Game.Instance.NewRecordTimeAchieved = false;

@@ -123,7 +123,7 @@ public class SoundManager : MonoBehaviour {
 
         soundToPlay = Random.Range(0, 2);
 
-        PlaySound(GameSounds.Instance.CubeSounds[Random.Range(0, 54)].Sound[soundToPlay]);
+        PlaySound(GameSounds.Instance.CubeSounds[Random.Range(0, Game.NUM_BASE_CUBES)].Sound[soundToPlay]);
 
     }
 

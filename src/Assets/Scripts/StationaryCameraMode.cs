@@ -90,7 +90,7 @@ public class StationaryCameraMode : GameMode
             // Deactivate buttons & controls
             UI.Instance.HUDButtonsActive = false;
 
-            Game.Instance.GameEndNextPopTime = Game.Instance.Timer + 1f;
+            Game.Instance.GameEndNextPopTime = Game.Instance.Timer + Game.WON_GAME_FIRST_POP_TIME;
 
             UI.Instance.Screens.StationaryCameraModeWon.gameObject.SetActive(true);
 

@@ -7,7 +7,7 @@ public class Stop : MonoBehaviour {
         Game.Instance.ClearGame();
         UI.Instance.TurnOffHUD();
         Game.Instance.IsGameMultiplayer = false;
-        FirstCamera.Instance.Camera.fieldOfView = 42.0f;
+        FirstCamera.Instance.Camera.fieldOfView = Game.CAMERA_SINGLE_PLAYER_FOV;
         FirstCamera.Instance.Camera.rect = new Rect(0.0f, 0.0f, 1.0f, 1.0f);
         Cameras.Instance.SecondCamera.gameObject.SetActive(false);
         Game.Instance.GameModes.SinglePlayerPuzzleMode.gameObject.SetActive(false);

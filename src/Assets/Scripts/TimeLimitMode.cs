@@ -100,7 +100,7 @@ public class TimeLimitMode : GameMode
 
     private void CheckForSwitchToPlayState()
     {
-        if (Game.Instance.Player1NumCubesLeft >= 216)
+        if (Game.Instance.Player1NumCubesLeft >= Game.NUM_SPAWNED_CUBES)
         {
             SetModeToPlay();
         }
@@ -191,7 +191,7 @@ public class TimeLimitMode : GameMode
     public virtual void Restart()
     {
         // Turn cubes back on that have been turned off, by change material back to the original white
-        for (int i = 0; i < 216; i++)
+        for (int i = 0; i < Game.NUM_SPAWNED_CUBES; i++)
         {
             if (!Game.Instance.SpawnedCubes[i].enabled)
             {
@@ -199,7 +199,7 @@ public class TimeLimitMode : GameMode
             }
         }
 
-        Game.Instance.Player1NumCubesLeft = 216;
+        Game.Instance.Player1NumCubesLeft = Game.NUM_SPAWNED_CUBES;
 
         Game.Instance.PlaytimeTimer = duration;
 

@@ -60,7 +60,7 @@ public class VersusPuzzleMode : GameMode
 
 
         // Set camera mojo
-        FirstCamera.Instance.Camera.fieldOfView = 53;
+        FirstCamera.Instance.Camera.fieldOfView = Game.CAMERA_MULTI_PLAYER_FOV;
         FirstCamera.Instance.Camera.rect = new Rect(0f, 0f, 0.5f, 1f);
         Cameras.Instance.SecondCamera.gameObject.SetActive(true);
 
@@ -95,7 +95,7 @@ public class VersusPuzzleMode : GameMode
             // Deactivate buttons & controls
             UI.Instance.HUDButtonsActive = false;
 
-            Game.Instance.GameEndNextPopTime = Game.Instance.Timer + 1f;
+            Game.Instance.GameEndNextPopTime = Game.Instance.Timer + Game.WON_GAME_FIRST_POP_TIME;
 
             if (Game.Instance.Player1Score > Game.Instance.Player2Score)
             {
