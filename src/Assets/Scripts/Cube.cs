@@ -11,7 +11,7 @@ public class Cube : MonoBehaviour
 	public const float CUBE_SPAWN_SCALE_UP_TIME = 0.5f;
 	private const float MOUSE_OVER_CUBE_SCALE = 0.9f;
 	private const float SELECTED_CUBE_SCALE_BASE = 0.85f;
-	private const float SELECTED_CUBE_SCALE_PING_PONG_RANGE = 0.14999998f;
+	private const float SELECTED_CUBE_SCALE_PING_PONG_RANGE = 0.15f;
 	//Used for cube scaling
 	private float currentScale;
 	private bool isSelected;
@@ -55,7 +55,6 @@ public class Cube : MonoBehaviour
 			}
 			yield return new WaitForFixedUpdate ();
 		}
-		yield break;
 	}
 
 	private void Update ()
@@ -63,7 +62,7 @@ public class Cube : MonoBehaviour
 		if (Time.timeScale > 0) {
 			if (isSelected) {
 				currentScale = SELECTED_CUBE_SCALE_BASE
-				+ Mathf.PingPong (Game.Instance.CubeTimer, 0.15f);
+				+ Mathf.PingPong (Game.Instance.CubeTimer, SELECTED_CUBE_SCALE_PING_PONG_RANGE);
 				Geom.localScale = new Vector3 (currentScale, currentScale, currentScale);
 			}
 		}

@@ -88,7 +88,6 @@ public class CubeAttackMode : GameMode
 			yield return new WaitForSeconds (Game.GAME_SETUP_CUBE_APPEARANCE_GAP_TIME);
 		}
 		ShowControlsOrStartPlay ();
-		yield break;
 	}
 
 	private void Play ()

@@ -40,7 +40,7 @@ public class OneMinuteMode : TimeLimitMode
         // SUBMIT CLEARED CUBES SCORE TO AMAZON GAME CIRCLE
         if (App.Instance.AndroidPlatform == App.androidPlatform.Amazon)
         {
-            AMN_Singleton<SA_AmazonGameCircleManager>.instance.SubmitLeaderBoardProgress("RoseistryClearedCubes1Minute", Game.Instance.NumClearedCubes);
+            SA_AmazonGameCircleManager.instance.SubmitLeaderBoardProgress("RoseistryClearedCubes1Minute", Game.Instance.NumClearedCubes);
         }
     }
 }

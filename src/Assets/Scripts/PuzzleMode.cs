@@ -147,12 +147,12 @@ public class PuzzleMode : GameMode
             // Submit puzzle mode time to the Amazon Game Circle cloud
             if (App.Instance.AndroidPlatform == App.androidPlatform.Amazon)
             {
-                AMN_Singleton<SA_AmazonGameCircleManager>.instance.SubmitLeaderBoardProgress(
+                SA_AmazonGameCircleManager.instance.SubmitLeaderBoardProgress(
                     "RoseistryPuzzleModeTime",
-                    (long)(Game.Instance.PlaytimeTimer));
-                AMN_Singleton<SA_AmazonGameCircleManager>.instance.SubmitLeaderBoardProgress(
+                    (long)Game.Instance.PlaytimeTimer);
+                SA_AmazonGameCircleManager.instance.SubmitLeaderBoardProgress(
                     "RoseistryPuzzleModeScore",
-                    (long)(Game.Instance.CurrentScore));
+                    (long)Game.Instance.CurrentScore);
             }
         }
     }
